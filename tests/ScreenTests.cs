@@ -6,7 +6,13 @@ using Xunit;
 
 public class ScreenTests : SceneTest
 {
-    static Text Label() => new GameObject("Label").AddComponent<Text>();
+    /// <summary>A UI text reading "-", as the scene's rows do before a script fills them.</summary>
+    static Text Label()
+    {
+        var label = new GameObject("Label").AddComponent<Text>();
+        label.text = "-";
+        return label;
+    }
 
     [Fact]
     public void MenuExitQuitsThroughEveryBehaviourAndNewGameLoadsTheForm()
@@ -67,7 +73,6 @@ public class ScreenTests : SceneTest
         new GameObject("Players").AddComponent<ManagePlayer>();
         var top = new GameObject("Top List").AddComponent<TopListManage>();
         foreach (var field in typeof(TopListManage).GetFields()) field.SetValue(top, Label());
-        foreach (var field in typeof(TopListManage).GetFields()) ((Text)field.GetValue(top)).text = "-";
         Frame();
         return string.Join(", ", Enumerable.Range(1, 5).Select(row =>
             ((Text)typeof(TopListManage).GetField("playerName_Top" + row).GetValue(top)).text + " " +

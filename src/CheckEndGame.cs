@@ -24,6 +24,8 @@ public class CheckEndGame : MonoBehaviour
             int score = (int)(time - startTime)-1;
             PlayerPrefs.SetInt(PlayerPrefs.GetString("PlayerName"),score);
             StartCoroutine(loseGame(1.5f));
+            // The game ends once: the score stays as it was at the end, and the coroutine runs on.
+            enabled = false;
         }
         
         if (playerCtrl.winCheck.isWin()) {
@@ -31,6 +33,7 @@ public class CheckEndGame : MonoBehaviour
             int score =(int)(time - startTime)-1;;
             PlayerPrefs.SetInt(PlayerPrefs.GetString("PlayerName"), score);
             StartCoroutine(winGame(1.5f));
+            enabled = false;
             
         }
     }

@@ -20,6 +20,8 @@ public class EnemyStatus : MonoBehaviour {
             animator.SetTrigger("Dead"); // set animator to dead state.
             // The delay lets the Dead animation play before removal.
             Invoke("Destroy",3f);
+            // Dies once; the invoke still runs with updates off.
+            enabled = false;
         }
     }
     /// <summary>

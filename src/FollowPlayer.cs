@@ -18,7 +18,9 @@ public class FollowPlayer : MonoBehaviour
 
     void Start() {
         Player = GameObject.FindGameObjectWithTag("Player");
-        playerTransform = Player.transform;
+        if (Player != null) {
+            playerTransform = Player.transform;
+        }
         animator = GetComponent<Animator>();
     }
 
@@ -28,6 +30,10 @@ public class FollowPlayer : MonoBehaviour
         Player = GameObject.FindGameObjectWithTag("Player");
         if (Player != null) {
             playerTransform = Player.transform;
+        }
+        else {
+            // With no player there is nothing to chase.
+            return;
         }
 
         float distance = Vector3.Distance(transform.position, playerTransform.position);

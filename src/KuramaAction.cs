@@ -37,7 +37,8 @@ public class KuramaAction : MonoBehaviour
             return;
         }
         findPlayer();
-        float distance = Vector3.Distance(transform.position, playerTransform.position);
+        // No player counts as out of every range.
+        float distance = playerTransform == null ? float.PositiveInfinity : Vector3.Distance(transform.position, playerTransform.position);
 
         if (distance <= detectionRange) {
             readyAttack = true;
@@ -82,6 +83,9 @@ public class KuramaAction : MonoBehaviour
     }
 
     void flip() {
+        if (playerTransform == null) {
+            return;
+        }
         float Pos = playerTransform.position.x;
         float Pos1 = transform.position.x;
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Reads keys in FixedUpdate and moves the transform in Update; move_flag carries the chosen
-/// direction between the two loops.
+/// direction between the two loops, and attack3Pressed carries an L press the other way.
 /// </summary>
 public class PlayerAction : MonoBehaviour
 {
@@ -15,6 +15,8 @@ public class PlayerAction : MonoBehaviour
     public bool isAttack;
     public bool isMove;
     public bool isFalling;
+    private bool jumpStarted;
+    private bool attack3Pressed;
     public bool isFacingRight = true;
     public PlayerCtrl playerCtrl; 
     
@@ -38,6 +40,12 @@ public class PlayerAction : MonoBehaviour
     {
         // move_flag is -1, 0 or 1, so this is speed units per second left, none, or right.
         transform.Translate(Vector3.right * speed * move_flag * Time.deltaTime);
+        // A press lasts one frame, which may hold no physics step or several, so it is kept for
+        // the next step.
+        if(Input.GetKeyDown(KeyCode.L))
+        {
+            attack3Pressed = true;
+        }
 
     }
     void LateUpdate()
@@ -71,6 +79,7 @@ public class PlayerAction : MonoBehaviour
         }
 
         Attacking();
+        attack3Pressed = false;
         // An attack cancels walking for this step even when a direction key is held.
         if(isAttack)
         {
@@ -94,6 +103,7 @@ public class PlayerAction : MonoBehaviour
                         // transform translation, not the body.
                         rb.velocity = new Vector2(rb.velocity.x, height); 
                         isJump = true;
+                        jumpStarted = true;
                         isFalling = false;
                         isMove = false;
                     }
@@ -131,11 +141,14 @@ public class PlayerAction : MonoBehaviour
         else {
             if (isJump)
             {
-                // Runs every step while isJump is true, so the trigger and jump sound repeat until
-                // landing or falling.
-                animator.SetTrigger("Jump");
-                sound.SetSFXVolume(0.2f);
-                sound.PlaySFX(sound.jumpClip);
+                // The trigger and jump sound play once, on the step the jump starts.
+                if (jumpStarted)
+                {
+                    jumpStarted = false;
+                    animator.SetTrigger("Jump");
+                    sound.SetSFXVolume(0.2f);
+                    sound.PlaySFX(sound.jumpClip);
+                }
             }
             else {
                 if (isMove)
@@ -187,7 +200,7 @@ public class PlayerAction : MonoBehaviour
             animator.SetTrigger("Attack2");
         }
         // J and K repeat while held; L fires once per press.
-        if(Input.GetKeyDown(KeyCode.L))
+        if(attack3Pressed)
         {
             isAttack = true;
             animator.SetTrigger("Attack3");

@@ -76,11 +76,15 @@ public class BossTests : SceneTest
     [Fact]
     public void BossOutOfRangeDoesNotAttack()
     {
-        Box("Samurai", "Player", 200, 0);
+        var player = Box("Samurai", "Player", 200, 0);
         var boss = Boss();
         Run(6f);
         Assert.False(InState(boss, "Attack"));
         Assert.False(InState(boss, "Attack3"));
+        Assert.False(boss.GetComponent<KuramaAction>().readyAttack);
+        Object.Destroy(player);
+        Run(6f);
+        Assert.False(InState(boss, "Attack"));
         Assert.False(boss.GetComponent<KuramaAction>().readyAttack);
     }
 

@@ -53,6 +53,11 @@ public class CreepTests : SceneTest
         Frame();
         Assert.Equal(-4.5f, creep.transform.position.x, 3);
         Assert.Equal(-1f, creep.transform.localScale.x);
+
+        player.transform.position = new Vector3(-5, 0, 0);
+        Object.Destroy(player);
+        Frame();
+        Assert.Equal(-4.5f, creep.transform.position.x, 3);
     }
 
     [Fact]

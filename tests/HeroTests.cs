@@ -29,6 +29,13 @@ public class HeroTests : SceneTest
         Assert.True(InState(hero, "Jump"));
         Assert.Same(Sound.GetInstance().jumpClip, Sfx.clip);
         Assert.Equal(0.2f, Sfx.volume);
+        Sfx.clip = null;
+        hero.transform.position = new Vector3(hero.transform.position.x, 2, 0);
+        Run(0.5f);
+        Assert.Null(Sfx.clip);
+        Assert.Equal(0.75f, hero.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).normalizedTime, 3);
+        hero.transform.position = new Vector3(hero.transform.position.x, 0, 0);
+        Frame();
 
         Input.Press(KeyCode.D);
         Input.Press(KeyCode.J);
@@ -55,6 +62,7 @@ public class HeroTests : SceneTest
         Input.Release(KeyCode.K);
         Run(1f);
         Input.Press(KeyCode.L);
+        Frame();
         Frame();
         Assert.True(InState(hero, "Attack3"));
         Run(1f);
@@ -184,7 +192,7 @@ public class HeroTests : SceneTest
         Assert.Equal(0, SceneIndex);
         Frame();
         Assert.Equal(4, SceneIndex);
-        Assert.Equal(3, PlayerPrefs.GetInt("Ana"));
+        Assert.Equal(2, PlayerPrefs.GetInt("Ana"));
     }
 
     [Fact]
@@ -196,6 +204,6 @@ public class HeroTests : SceneTest
         Touch(hero, Box("Gate Last", "GateLast"));
         Run(1.5f);
         Assert.Equal(3, SceneIndex);
-        Assert.Equal(3, PlayerPrefs.GetInt("Ana"));
+        Assert.Equal(2, PlayerPrefs.GetInt("Ana"));
     }
 }

@@ -23,7 +23,7 @@ namespace UnityEngine
             Each(c => !c.awoken, c => { c.awoken = true; Call(c, "Awake"); });
             Each(c => c.awoken && !c.started, c => { c.started = true; Call(c, "Start"); });
             foreach (string message in new[] { "FixedUpdate", "Update", "LateUpdate" })
-                Each(c => c.started, c => Call(c, message));
+                Each(c => c.started && ((MonoBehaviour)c).enabled, c => Call(c, message));
             Time.time += seconds;
             Time.realtimeSinceStartup += seconds;
             Input.EndFrame();

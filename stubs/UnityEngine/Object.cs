@@ -64,6 +64,9 @@ namespace UnityEngine
 
     public class MonoBehaviour : Component
     {
+        /// <summary>A disabled behaviour gets no updates; its invokes and coroutines go on.</summary>
+        public bool enabled { get; set; } = true;
+
         public void Invoke(string methodName, float time) =>
             EngineHost.After(this, time, () => EngineHost.Call(this, methodName));
 

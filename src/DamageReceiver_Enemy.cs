@@ -14,12 +14,12 @@ public class DamageReceiver_Enemy : MonoBehaviour
         sound = GameObject.FindGameObjectWithTag("Sound").GetComponent<Sound>();
     }
 
-    private void OnTriggerEnter2D(Collider2D player) {
+    private void OnTriggerEnter2D(Collider2D collision) {
         animator = GetComponent<Animator>();
         enemyCtrl = GetComponent<EnemyCtrl>();
 
         // Matched by object name, so renaming the player's hitbox stops all enemy damage.
-        if (player.gameObject.name == "Attack Collider") {
+        if (collision.gameObject.name == "Attack Collider") {
             // When meet get a damage form attack object.
             enemyCtrl.enemyStatus.HP -= 5;
             Debug.Log("Hurt"); // for Debug

@@ -70,12 +70,12 @@ public class FollowPlayer : MonoBehaviour
     }
 
     void flip() {
-        float ePos = Player.transform.position.x;
-        float pPos = transform.position.x;
+        float playerPos = Player.transform.position.x;
+        float enemyPos = transform.position.x;
 
         // Flips only when the player crosses sides, because isOpposite stores the facing and keeps
         // scale from being negated every frame.
-        if ((ePos < pPos && !isOpposite) || (ePos > pPos && isOpposite)) {
+        if ((playerPos < enemyPos && !isOpposite) || (playerPos > enemyPos && isOpposite)) {
             isOpposite = !isOpposite;
             transform.localScale = new Vector3(transform.localScale.x * -1,
                                                transform.localScale.y, transform.localScale.z);

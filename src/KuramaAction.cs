@@ -86,10 +86,10 @@ public class KuramaAction : MonoBehaviour
         if (playerTransform == null) {
             return;
         }
-        float Pos = playerTransform.position.x;
-        float Pos1 = transform.position.x;
+        float playerPos = playerTransform.position.x;
+        float bossPos = transform.position.x;
 
-        if ((Pos < Pos1 && !isOpposite) || (Pos > Pos1 && isOpposite)) {
+        if ((playerPos < bossPos && !isOpposite) || (playerPos > bossPos && isOpposite)) {
             isOpposite = !isOpposite;
             transform.localScale = new Vector3(transform.localScale.x * -1,
                                                transform.localScale.y, transform.localScale.z);

@@ -17,10 +17,10 @@ public class ManagePlayer : MonoBehaviour
         string playerName = PlayerPrefs.GetString("PlayerName");
         
         // The finish time is stored under the player's name as key; a missing key gives 0.
-        int timeTimeFinished = PlayerPrefs.GetInt(playerName);
+        int timeFinished = PlayerPrefs.GetInt(playerName);
 
         PlayerPrefs.SetString(name+"_Name",playerName);
-        PlayerPrefs.SetInt(name+"_Time",timeTimeFinished);
+        PlayerPrefs.SetInt(name+"_Time",timeFinished);
         numberOfPlayers++;
 
         // With count 3 the new entry is Player_3, and the count becomes 4, matching the 0-based

@@ -13,7 +13,6 @@ public class CheckEndGame : MonoBehaviour
         // Real time ignores Time.timeScale, so time spent with timeScale at zero still counts
         // toward the score.
         startTime = Time.realtimeSinceStartup;
-        float t=PlayerPrefs.GetFloat("Time");
     }
     // Update is called once per frame
     void Update() {
@@ -30,7 +29,7 @@ public class CheckEndGame : MonoBehaviour
         
         if (playerCtrl.winCheck.isWin()) {
             float time = Time.realtimeSinceStartup;
-            int score =(int)(time - startTime)-1;;
+            int score =(int)(time - startTime)-1;
             PlayerPrefs.SetInt(PlayerPrefs.GetString("PlayerName"), score);
             StartCoroutine(winGame(1.5f));
             enabled = false;

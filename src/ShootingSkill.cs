@@ -15,10 +15,9 @@ public class ShootingSkill : MonoBehaviour {
         firePoint = transform;
         GameObject playerObject = GameObject.FindWithTag("Player");
         if (playerObject != null) {
-            Transform playerTransform = playerObject.transform;
             // Holds the player's transform, so explosions land where the player is when Explosive
             // runs. It stays unset if no player exists at Awake.
-            explosivePoint = playerTransform;
+            explosivePoint = playerObject.transform;
         }
     }
 

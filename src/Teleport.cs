@@ -25,8 +25,6 @@ public class Teleport : MonoBehaviour
     {
         // Looked up at each teleport; exactly one "GateBoss" object must exist or this throws.
         targetTransform = GameObject.FindGameObjectWithTag("GateBoss").transform;
-        Vector3 newPos = new Vector3(targetTransform.position.x,targetTransform.position.y,targetTransform.position.z);
-        targetTransform.position = newPos;
         this.transform.position = targetTransform.position;
     }
 }

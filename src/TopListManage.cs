@@ -50,31 +50,31 @@ public class TopListManage : MonoBehaviour
         // Each row is filled only if that many entries exist; unfilled rows keep their scene text.
         if (players.Count > 0)
         {
-            playerName_Top1.text = players[0].namePlayer +"";
+            playerName_Top1.text = players[0].namePlayer;
             playerTime_Top1.text = players[0].timeFinished + "";
         }
         
         if (players.Count > 1)
         {
-            playerName_Top2.text = players[1].namePlayer +"";
+            playerName_Top2.text = players[1].namePlayer;
             playerTime_Top2.text = players[1].timeFinished + "";
         }
         
         if (players.Count > 2)
         {
-            playerName_Top3.text = players[2].namePlayer +"";
+            playerName_Top3.text = players[2].namePlayer;
             playerTime_Top3.text = players[2].timeFinished + "";
         }
 
         if (players.Count > 3)
         {
-            playerName_Top4.text = players[3].namePlayer +"";
+            playerName_Top4.text = players[3].namePlayer;
             playerTime_Top4.text = players[3].timeFinished + "";
         }
         
         if (players.Count > 4)
         {
-            playerName_Top5.text = players[4].namePlayer +"";
+            playerName_Top5.text = players[4].namePlayer;
             playerTime_Top5.text = players[4].timeFinished + "";
         }
     }

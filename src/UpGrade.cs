@@ -67,7 +67,6 @@ public class UpGrade : MonoBehaviour
 
     void Tele(Transform targetTransform)
     {
-        Vector3 newPos = new Vector3(Chest.transform.position.x,Chest.transform.position.y,Chest.transform.position.z);
     }
     
 }
